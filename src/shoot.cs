@@ -133,7 +133,7 @@ public class shoot : MonoBehaviour {
 	
 	/// <summary>
 	/// The statics below outlive a scene load, so every replay or menu return must reset them here.
-	/// Otherwise a new hunt would start paused, over, or with the old ammo.
+	/// Otherwise a new hunt would start paused, over, with the old ammo or a bullet in flight.
 	/// </summary>
 	public virtual void Start() {
 	 this.isLevelComplete = false;
@@ -156,6 +156,8 @@ public class shoot : MonoBehaviour {
 	 this.mySkin.customStyles[5].fontSize = ((int)((this.SH * 0.1f)));
 	 shoot.IsGameOver = false;
 	 shoot.Ispause = false;
+	 shoot.move = false;
+	 shoot.status = true;
 	 // The player starts with 6 rounds loaded and 3 spare magazines. This overrides the field
 	 // initialiser of 4.
 	 shoot.bulletsBag = 3;
@@ -210,10 +212,20 @@ public class shoot : MonoBehaviour {
 	// straight ahead from where the camera is now.
 	this.ray.origin = transform.position;
 	this.ray.direction = transform.forward;
-	// Only the bullet move below depends on move. step was fixed when the shot was fired, so the
+	// Only the bullet move and its arrival below depend on move. step was fixed when the shot was fired, so the
 	// bullet covers the same distance every frame, whatever the frame rate.
 	if((shoot.move == true))
 		this.bullet.transform.position = Vector3.MoveTowards(this.bullet.transform.position, this.target.transform.position, this.step);
+	// On arrival the deer that holds the hit "target" falls, the bullet goes, the Main Camera comes
+	// back and the next hit can count.
+	if(shoot.move && (this.bullet.transform.position == this.target.transform.position)) {
+		this.target.transform.parent.gameObject.SetActive(false);
+		Destroy(this.bullet);
+		this.cam2.gameObject.SetActive(false);
+		this.NormalCamera.enabled = true;
+		shoot.move = false;
+		shoot.status = true;
+	}
 		// This check runs every frame whatever move is. Once all three first-stage objects are
 		// inactive, a new clearCheck coroutine starts each frame, and the flags inside clearCheck
 		// decide what each one does.
@@ -519,7 +531,7 @@ public class shoot : MonoBehaviour {
 	 
 	/// <summary>
 	/// One shot needs a loaded round, a spare magazine and at least one deer left. The out-of-ammo
-	/// sound can only play when both counts are 0, and even then only when no deer remain.
+	/// sound plays when fire is pressed with both counts at 0.
 	/// </summary>
 	public virtual void fire() {
 			if(this.fireBullet && !(shoot.IsGameOver ) && (shoot.totalBullets > 0) && (shoot.bulletsBag > 0)){
@@ -532,9 +544,9 @@ public class shoot : MonoBehaviour {
 						if(Physics.Raycast(this.ray, out this.hit, 100f))
 						{
 								Debug.DrawLine(this.ray.origin, this.hit.point);
-								// status is static and is cleared on the first hit. Later hits on
-								// "target" objects are ignored until something sets it back to
-								// true.
+								// status is static and is cleared on a hit. Later hits on
+								// "target" objects are ignored until the bullet arrives in Update
+								// and sets it back to true.
 								if((this.hit.collider.gameObject.tag == "target") && shoot.status) {
 										shoot.status = false;
 											 this.target = this.hit.collider.gameObject;
@@ -569,13 +581,13 @@ public class shoot : MonoBehaviour {
 								}
 						}
 				}
+			}
 				else {
 					if(((shoot.totalBullets == 0) && (shoot.bulletsBag == 0))) {
 						if(PlayerPrefs.GetString("MusicOn")=="True")
 							this.audio.PlayOneShot(this.noBulletSound);
 					}
 				}
-			}       
 	}
 	
 	 // first check point clear start   

@@ -228,13 +228,14 @@ timerSound.gameObject.SetActive((bool)false);
 /// <summary>
 /// Resets the per-level state on every scene load. The static fields keep their values across
 /// Application.LoadLevel, so replaying a level would otherwise inherit the previous run's ammo,
-/// pause and game-over flags.
+/// pause and game-over flags and bullet flight.
 /// </summary>
 public virtual void Start (){
 isLevelComplete = (bool)false;
 count = (int)0;
 isRotate = (bool)false;
 Time.timeScale = (float)1F;
+showButton = (bool)true;
 SW = (float)Screen.width;
 SH = (float)Screen.height;
 // Font sizes scale with screen height so the text keeps its proportion on any resolution. For
@@ -247,6 +248,8 @@ mySkin.customStyles[(int)4].fontSize = (int)((float)SH * (float)(0.1F));
 mySkin.customStyles[(int)5].fontSize = (int)((float)SH * (float)(0.1F));
 IsGameOver = (bool)false;
 Ispause = (bool)false;
+move = (bool)false;
+status = (bool)true;
 // bulletsBag counts spare magazines and totalBullets counts the rounds in the loaded one. The
 // level therefore starts with 6 rounds loaded plus 3 more magazines of 6. This overrides the field
 // initializer of 4.
@@ -298,10 +301,20 @@ bgMusic.gameObject.SetActive((bool)false);
 }
 ray.origin = transform.position;
 ray.direction = transform.forward;
-// move stays true after a hit, so the bullet keeps closing on the target by up to step units per
-// frame. The distance is per frame, not per second, so the speed depends on frame rate.
+// move stays true from a hit until the bullet arrives, so the bullet closes on the target by up to
+// step units per frame. The distance is per frame, not per second, so the speed depends on frame rate.
 if(move){
 bullet.transform.position = Vector3.MoveTowards(bullet.transform.position, target.transform.position, step);
+}
+// On arrival the deer that holds the hit "target" falls, the bullet goes, the Main Camera comes back
+// and the next hit can count.
+if((move) && ((bullet.transform.position) == (target.transform.position))){
+((GameObject)target.transform.parent.gameObject).SetActive((bool)false);
+Object.Destroy(bullet);
+cam2.gameObject.SetActive((bool)false);
+((Camera)NormalCamera).enabled = (bool)true;
+move = (bool)false;
+status = (bool)true;
 }
 // This starts a new clearCheck coroutine on every frame that the three first-wave objects are
 // inactive. clearCheck waits and re-tests before changing any state, and its flags decide which
@@ -385,6 +398,7 @@ bestScore = (int)score;
 }
 }
 }
+GUI.Label(new Rect((float)SW * (float)0, (float)SH * (float)0, (float)SW * (float)0.16F, (float)SH * (float)0.1F), (("Bullets : ") + (totalBullets)) + ("/") + (bulletsBag), mySkin.customStyles[(int)2]);
 // The two branches swap the fire button on each press. When "Fire" is "False", fireBtn is shown
 // and pressing it stores "True". Otherwise fireBtnSlct is shown and pressing it stores "False".
 // Both presses call fire().
@@ -412,6 +426,10 @@ IsGameOver = (bool)true;
 // DontRequireReceiver lets this message go out even when no component on this object defines
 // gameOver.
 transform.SendMessage("gameOver", SendMessageOptions.DontRequireReceiver);
+}
+// The pause button, beside the Escape key.
+if(GUI.Button(new Rect((float)Screen.width * (float)0, (float)Screen.height * (float)0.1F, (float)Screen.width * (float)0.1F, (float)Screen.height * (float)0.12F), string.Empty, mySkin.customStyles[(int)6])){
+Ispause = (bool)true;
 }
 }
 if(IsGameOver){
@@ -598,8 +616,8 @@ bulletCount();
 // 100 units.
 if(Physics.Raycast(ray, out hit, (float)100)){
 Debug.DrawLine(ray.origin, hit.point);
-// status is static and is cleared on a hit. Only one bullet flight is started until other code
-// sets it back to true.
+// status is static and is cleared on a hit. Only one bullet flight is started until the bullet
+// arrives in Update and sets it back to true.
 if(((((hit.collider.gameObject.tag) == ((string)"target"))) && (status))){
 status = (bool)false;
 target = (GameObject)hit.collider.gameObject;
