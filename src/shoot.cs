@@ -212,8 +212,8 @@ public class shoot : MonoBehaviour {
 	// straight ahead from where the camera is now.
 	this.ray.origin = transform.position;
 	this.ray.direction = transform.forward;
-	// Only the bullet move and its arrival below depend on move. step was fixed when the shot was fired, so the
-	// bullet covers the same distance every frame, whatever the frame rate.
+	// Only the bullet move and its arrival below depend on move. step was fixed when the shot was
+	// fired, so the bullet covers the same distance every frame, whatever the frame rate.
 	if((shoot.move == true))
 		this.bullet.transform.position = Vector3.MoveTowards(this.bullet.transform.position, this.target.transform.position, this.step);
 	// On arrival the deer that holds the hit "target" falls, the bullet goes, the Main Camera comes
