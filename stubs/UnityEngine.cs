@@ -372,6 +372,7 @@ public static class Physics {
 public static class PlayerPrefs {
 	static readonly string file = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
 	static Dictionary<string, string> values;
+	static string saved;
 
 	static Dictionary<string, string> Values() {
 		if (values == null) {
@@ -389,11 +390,14 @@ public static class PlayerPrefs {
 	public static void SetInt(string key, int value) => Values()[key] = value.ToString();
 	public static void SetString(string key, string value) => Values()[key] = value;
 	public static void DeleteAll() => Values().Clear();
+	// The scripts save on every GUI pass; the file is written only when what it holds would change.
 	public static void Save() {
 		List<string> lines = new List<string>();
 		foreach (KeyValuePair<string, string> pair in Values())
 			lines.Add(pair.Key + "=" + pair.Value);
-		File.WriteAllLines(file, lines);
+		string text = string.Join("\n", lines) + "\n";
+		if (text != saved)
+			File.WriteAllText(file, saved = text);
 	}
 }
 
