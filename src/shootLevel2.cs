@@ -398,7 +398,6 @@ bestScore = (int)score;
 }
 }
 }
-GUI.Label(new Rect((float)SW * (float)0, (float)SH * (float)0, (float)SW * (float)0.16F, (float)SH * (float)0.1F), (("Bullets : ") + (totalBullets)) + ("/") + (bulletsBag), mySkin.customStyles[(int)2]);
 // The two branches swap the fire button on each press. When "Fire" is "False", fireBtn is shown
 // and pressing it stores "True". Otherwise fireBtnSlct is shown and pressing it stores "False".
 // Both presses call fire().
@@ -426,10 +425,6 @@ IsGameOver = (bool)true;
 // DontRequireReceiver lets this message go out even when no component on this object defines
 // gameOver.
 transform.SendMessage("gameOver", SendMessageOptions.DontRequireReceiver);
-}
-// The pause button, beside the Escape key.
-if(GUI.Button(new Rect((float)Screen.width * (float)0, (float)Screen.height * (float)0.1F, (float)Screen.width * (float)0.1F, (float)Screen.height * (float)0.12F), string.Empty, mySkin.customStyles[(int)6])){
-Ispause = (bool)true;
 }
 }
 if(IsGameOver){

@@ -71,7 +71,9 @@ public class HuntTests {
 		PlayerPrefs.SetString("MusicOn", "false");
 		Hunt hunt = new Hunt(level);
 		Play(hunt, "wait 0.05");
-		AssertShows(hunt, "label 01 : 00", "label kill 3 Big Horn Deer with Body Shot", "label Bullets : 6/3", "button scope", "button fire", "button pause");
+		AssertShows(hunt, "label 01 : 00", "label kill 3 Big Horn Deer with Body Shot", "button scope", "button fire");
+		Assert.Equal(level == 1, hunt.Shows("label Bullets : 6/3"));
+		Assert.Equal(level == 1, hunt.Shows("button pause"));
 		Assert.False(((Camera)hunt.Get("cam2")).gameObject.activeSelf);
 		Assert.False(Field(hunt, "LvlFailSound").activeSelf);
 		Assert.False(Field(hunt, "timerSound").activeSelf);
@@ -205,14 +207,15 @@ public class HuntTests {
 	public void Job8_Pause(int level) {
 		Hunt hunt = Begin(level);
 		PlayerPrefs.SetInt("BestScore", 40);
-		Play(hunt, "press pause");
+		string pause = level == 1 ? "press pause" : "key escape";
+		Play(hunt, pause);
 		Assert.True(hunt.Shows("label Best Score : 40"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0, AudioListener.volume);
 		Play(hunt, "press resumeBtn");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, AudioListener.volume);
-		Play(hunt, "press pause", "press resumeBtn");
+		Play(hunt, pause, "press resumeBtn");
 		Assert.Equal(level == 1 ? 1 : 0, Said("ad: Chartboost interstitial shown"));
 		Play(hunt, "key escape");
 		Assert.True(hunt.Shows("button resumeBtn"));
