@@ -104,6 +104,7 @@ public class shoot : MonoBehaviour {
 	private 				bool checkhit;
 	private 				bool isSound;
 	private 				bool isLevelComplete;
+	private 				bool clearCheckRunning;
 	[System.NonSerialized]
 	public static int		bulletsBag = 4;
 	[System.NonSerialized]
@@ -199,7 +200,7 @@ public class shoot : MonoBehaviour {
 	this.myTimer -= Time.deltaTime;
 	// The Escape key (the Android back button) only opens the pause screen. Clearing
 	// nextCheckPoint hides any checkpoint result panel that was showing, so the two screens never
-	// draw together.
+	// draw together. Resume shows it again.
 	if(Input.GetKeyDown(KeyCode.Escape)){
 		shoot.Ispause = true;
 		shoot.nextCheckPoint = false;
@@ -227,9 +228,9 @@ public class shoot : MonoBehaviour {
 		shoot.status = true;
 	}
 		// This check runs every frame whatever move is. Once all three first-stage objects are
-		// inactive, a new clearCheck coroutine starts each frame, and the flags inside clearCheck
-		// decide what each one does.
-		if(!(this.levelobject1[0].activeSelf)  && !(this.levelobject1[1].activeSelf) && !(this.levelobject1[2].activeSelf))
+		// inactive, a clearCheck coroutine starts whenever none is running, and the flags inside
+		// clearCheck decide what each one does.
+		if(!(this.levelobject1[0].activeSelf)  && !(this.levelobject1[1].activeSelf) && !(this.levelobject1[2].activeSelf) && !(this.clearCheckRunning))
 				StartCoroutine(clearCheck());
 	}
 	   
@@ -289,11 +290,11 @@ public class shoot : MonoBehaviour {
 									this.playCountDownStatus = true;
 							}
 						GUI.Label(new Rect((this.SW * 0.61f), (this.SH * 0), (this.SW * 0.4f), (this.SH * 0.1f)), (("kill "+this.gos.Length)+" Big Horn Deer with Body Shot"), this.mySkin.customStyles[2]);
-							// The score is written to PlayerPrefs on every GUI call. BestScore is
-							// compared against this stored value straight after.
+							// The score is written to PlayerPrefs on every GUI call. The stored
+							// BestScore is then compared with bestScore and with this stored value.
 							PlayerPrefs.SetInt("Score",((int)this.score));
 							PlayerPrefs.Save();
-						if((shoot.bestScore > this.score)) {
+						if((shoot.bestScore > PlayerPrefs.GetInt("BestScore"))) {
 								PlayerPrefs.SetInt("BestScore",((int)shoot.bestScore));
 								PlayerPrefs.Save();
 								shoot.bestScore = this.score;
@@ -328,7 +329,7 @@ public class shoot : MonoBehaviour {
 				// The hunt is lost when the timer reads 00:00. It is also lost when the magazines
 				// are used up outside the pause screen while no checkpoint panel is showing
 				// (showButton false).
-				if((((d == 0)  && (w == 0)) || (((( shoot.bulletsBag == 0) && !(shoot.Ispause )) && !(shoot.showButton)))))
+				if(!(shoot.IsGameOver) && (((d == 0)  && (w == 0)) || (((( shoot.bulletsBag == 0) && !(shoot.Ispause )) && !(shoot.showButton)))))
 					{
 						print("show button" + shoot.showButton);
 						shoot.Ispause = false;
@@ -362,8 +363,11 @@ public class shoot : MonoBehaviour {
 					shoot.Ispause = false;
 						if(this.bgMusic.gameObject.activeSelf == s)
 							this.bgMusic.gameObject.SetActive(false);
-						if((PlayerPrefs.GetString("MusicOn")=="True"))
+						// isSound marks the fail sound as played, so it plays once and not on every GUI call.
+						if((PlayerPrefs.GetString("MusicOn")=="True") && !(this.isSound)) {
 							AudioSource.PlayClipAtPoint(this.failSound,this.NormalCamera.transform.position);
+							this.isSound = true;
+						}
 						Time.timeScale = 0f;
 						GUI.DrawTexture(new Rect((this.SW * 0), (this.SH * 0), this.SW, this.SH), this.deerBg);
 						GUI.DrawTexture(new Rect((this.SW * 0.01f), (this.SH * 0.05f), (this.SW * 0.5f), (this.SH * 0.25f)), this.texBG);
@@ -413,6 +417,7 @@ public class shoot : MonoBehaviour {
 							if(GUI.Button(new Rect((this.SW * 0.08f), (this.SH * 0.23f), (this.SW * 0.18f), (this.SH * 0.2f)), this.resumeBtn, this.mySkin.customStyles[1]))
 							{
 								shoot.Ispause = false;
+								shoot.nextCheckPoint = (shoot.showButton && this.clearFirstPoint);
 								AudioListener.volume = 1f;
 								if(PlayerPrefs.GetString("MusicOn")=="True")
 									this.audio.PlayOneShot(this.btnclickSound);
@@ -472,11 +477,11 @@ public class shoot : MonoBehaviour {
 							 						this.animation.Play("firstmove");
 													CamNextLocation = new Vector3( 3.54571f, 0.4420137f, -14.80656f);
 													// The look direction is turned by at most rotSpeed *
-													// deltaTime radians. deltaTime is from this frame,
-													// so the camera makes only a partial turn toward
-													// targetCube.
+													// unscaledDeltaTime radians, as this panel froze
+													// time. It is from this frame, so the camera makes
+													// only a partial turn toward targetCube.
 													Vector3 CurrentLocation = targetCube.position - CamNextLocation;
-													float MaxDelta = rotSpeed* Time.deltaTime ;
+													float MaxDelta = rotSpeed* Time.unscaledDeltaTime ;
 													Vector3 NewDirection = Vector3.RotateTowards(transform.forward , CurrentLocation ,MaxDelta , 0 );
 													Debug.DrawRay(transform.position , NewDirection , Color.red);
 													transform.rotation = Quaternion.LookRotation(NewDirection);
@@ -499,7 +504,7 @@ public class shoot : MonoBehaviour {
 					 GUI.DrawTexture(new Rect(this.SW * 0, this.SH * 0, this.SW, this.SH), this.deerBg);
 					GUI.DrawTexture(new Rect(this.SW * 0.27f, this.SH * 0.05f, this.SW * 0.5f, this.SH * 0.25f), this.texBG);
 						GUI.Label(new Rect(this.SW * 0.27f, (this.SH * 0.1f), (this.SW * 0.5f), (this.SH * 0.1f)), "HUNT COMPLETE", this.mySkin.customStyles[5]);
-					GUI.Label(new Rect(this.SW * 0.37f, (this.SH * 0.2f), (this.SW * 0.1f), (this.SH * 0.1f)), ("killed " + this.gos.Length + " Big Horn Deer"), this.mySkin.customStyles[1]);
+					GUI.Label(new Rect(this.SW * 0.37f, (this.SH * 0.2f), (this.SW * 0.1f), (this.SH * 0.1f)), ("killed " + count + " Big Horn Deer"), this.mySkin.customStyles[1]);
 					GUI.DrawTexture(new Rect(this.SW * 0.27f, this.SH * 0.42f, this.SW * 0.5f, this.SH * 0.42f), this.texBG);
 					GUI.Label(new Rect(this.SW * 0.46f, this.SH * 0.45f, this.SW * 0.2f, this.SH * 0.2f), "RESULT", this.mySkin.customStyles[1]);
 					GUI.Label(new Rect(this.SW * 0.3f, this.SH * 0.55f, this.SW * 0.2f, this.SH * 0.2f), "Head Shot", this.mySkin.customStyles[1]);
@@ -592,6 +597,7 @@ public class shoot : MonoBehaviour {
 	
 	 // first check point clear start   
 	public virtual System.Collections.IEnumerator clearCheck() {
+			this.clearCheckRunning = true;
 			if(!(this.clearFirstPoint))
 				{
 					yield return new WaitForSeconds(1.5f);
@@ -630,6 +636,7 @@ public class shoot : MonoBehaviour {
 												this.levelobject3[3].SetActive(true);
 								   }
 							   }
+			this.clearCheckRunning = false;
 		}
 		
 			

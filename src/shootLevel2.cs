@@ -201,6 +201,8 @@ private bool isSound = (bool)false;
 
 private bool isLevelComplete = (bool)false;
 
+private bool clearCheckRunning = (bool)false;
+
 private bool fireBullet = (bool)true;
 
 private Vector3 CamNextLocation;
@@ -250,6 +252,7 @@ IsGameOver = (bool)false;
 Ispause = (bool)false;
 move = (bool)false;
 status = (bool)true;
+nextCheckPoint = (bool)false;
 // bulletsBag counts spare magazines and totalBullets counts the rounds in the loaded one. The
 // level therefore starts with 6 rounds loaded plus 3 more magazines of 6. This overrides the field
 // initializer of 4.
@@ -316,10 +319,10 @@ cam2.gameObject.SetActive((bool)false);
 move = (bool)false;
 status = (bool)true;
 }
-// This starts a new clearCheck coroutine on every frame that the three first-wave objects are
-// inactive. clearCheck waits and re-tests before changing any state, and its flags decide which
-// stage it acts on.
-if((((!levelobject1[(int)0].activeSelf) && (!levelobject1[(int)1].activeSelf)) && (!levelobject1[(int)2].activeSelf))){
+// This starts a clearCheck coroutine on every frame that the three first-wave objects are inactive
+// and none is running. clearCheck waits and re-tests before changing any state, and its flags
+// decide which stage it acts on.
+if((((!levelobject1[(int)0].activeSelf) && (!levelobject1[(int)1].activeSelf)) && (!levelobject1[(int)2].activeSelf)) && (!clearCheckRunning)){
 StartCoroutine_Auto(clearCheck());
 }
 }
@@ -384,7 +387,7 @@ GUI.Label(new Rect((float)SW * (float)0.61F, (float)SH * (float)0, (float)SW * (
 // The score is written to PlayerPrefs and saved on every GUI pass while the game runs.
 PlayerPrefs.SetInt("Score", (int)score);
 PlayerPrefs.Save();
-if(((bestScore) > ((int)score))){
+if(((bestScore) > ((int)PlayerPrefs.GetInt("BestScore")))){
 PlayerPrefs.SetInt("BestScore", (int)bestScore);
 PlayerPrefs.Save();
 bestScore = (int)score;
@@ -418,7 +421,7 @@ fire();
 }
 // The game is lost when the countdown shows 00 : 00, or when no spare magazines remain outside a
 // checkpoint screen. showButton being true marks a checkpoint screen as pending.
-if((((a == (int)0) && (b == (int)0))) || (((((bulletsBag == (int)0) && (!Ispause)) && (!showButton))))){
+if((!IsGameOver) && ((((a == (int)0) && (b == (int)0))) || (((((bulletsBag == (int)0) && (!Ispause)) && (!showButton)))))){
 print(("show button") + (showButton));
 Ispause = (bool)false;
 IsGameOver = (bool)true;
@@ -432,8 +435,10 @@ Ispause = (bool)false;
 if(((bgMusic.gameObject.activeSelf) == s)){
 bgMusic.gameObject.SetActive((bool)false);
 }
-if((PlayerPrefs.GetString("MusicOn")) == ((string)"True")){
+// isSound marks the fail sound as played, so it plays once and not on every GUI pass.
+if(((PlayerPrefs.GetString("MusicOn")) == ((string)"True")) && (!isSound)){
 AudioSource.PlayClipAtPoint(failSound, NormalCamera.transform.position);
+isSound = (bool)true;
 }
 // Gameplay is frozen while the failed screen shows. Both buttons restore timeScale to 1 because it
 // persists into the next loaded scene.
@@ -476,6 +481,7 @@ GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.
 GUI.Label(new Rect((float)SW * (float)0.7F, (float)SH * (float)((float)0.23F), (float)SW * (float)((float)0.1F), (float)SH * (float)((float)0.2F)), ((string)"Best Score : ") + (PlayerPrefs.GetInt("BestScore")), mySkin.customStyles[(int)1]);
 if(GUI.Button(new Rect((float)SW * (float)0.08F, (float)SH * (float)((float)0.23F), (float)SW * (float)((float)0.18F), (float)SH * (float)((float)0.2F)), resumeBtn, mySkin.customStyles[(int)1])){
 Ispause = (bool)false;
+nextCheckPoint = (bool)((showButton) && (clearFirstPoint));
 AudioListener.volume = (float)1;
 if((PlayerPrefs.GetString("MusicOn")) == ((string)"True")){
 audio.PlayOneShot(btnclickSound);
@@ -533,9 +539,9 @@ showButton = (bool)false;
 animation.Play("firstmove");
 CamNextLocation = new Vector3((float)3.54571F, (float)0.4420137F, (float)(-14.80656F));
 Vector3 g = targetCube.position - CamNextLocation;
-// The turn is limited to rotSpeed * deltaTime radians per press, so the camera only partly turns
-// toward targetCube in this single step.
-float j = rotSpeed * Time.deltaTime;
+// The turn is limited to rotSpeed * unscaledDeltaTime radians per press (this screen froze time), so
+// the camera only partly turns toward targetCube in this single step.
+float j = rotSpeed * Time.unscaledDeltaTime;
 Vector3 r = Vector3.RotateTowards(transform.forward, g, (float)j, (float)0);
 Debug.DrawRay(transform.position, (Vector3)r, Color.red);
 transform.rotation = Quaternion.LookRotation((Vector3)r);
@@ -562,7 +568,7 @@ IsGameOver = (bool)false;
 GUI.DrawTexture(new Rect((float)SW * (float)0, (float)SH * (float)0, (float)SW, (float)SH), deerBg);
 GUI.DrawTexture(new Rect((float)SW * (float)0.27F, (float)SH * (float)0.05F, (float)SW * (float)0.5F, (float)SH * (float)((float)0.25F)), texBG);
 GUI.Label(new Rect((float)SW * (float)0.27F, (float)SH * (float)0.1F, (float)SW * (float)0.5F, (float)SH * (float)((float)0.1F)), "HUNT COMPLETE", mySkin.customStyles[(int)5]);
-GUI.Label(new Rect((float)SW * (float)((float)0.37F), (float)SH * (float)((float)0.2F), (float)SW * (float)((float)0.1F), (float)SH * (float)((float)0.1F)), (("killed ") + (gos.Length)) + (" Big Horn Deer"), mySkin.customStyles[(int)1]);
+GUI.Label(new Rect((float)SW * (float)((float)0.37F), (float)SH * (float)((float)0.2F), (float)SW * (float)((float)0.1F), (float)SH * (float)((float)0.1F)), (("killed ") + (count)) + (" Big Horn Deer"), mySkin.customStyles[(int)1]);
 GUI.DrawTexture(new Rect((float)SW * (float)0.27F, (float)SH * (float)((float)0.42F), (float)SW * (float)0.5F, (float)SH * (float)((float)0.42F)), texBG);
 GUI.Label(new Rect((float)SW * (float)0.46F, (float)SH * (float)0.45F, (float)SW * (float)((float)0.2F), (float)SH * (float)((float)0.2F)), "RESULT", mySkin.customStyles[(int)1]);
 GUI.Label(new Rect((float)SW * (float)0.3F, (float)SH * (float)((float)0.55F), (float)SW * (float)0.2F, (float)SH * (float)0.2F), "Head Shot", mySkin.customStyles[(int)1]);
@@ -652,6 +658,7 @@ audio.PlayOneShot(noBulletSound);
 /// two does not re-test after waiting.
 /// </summary>
 public virtual IEnumerator clearCheck (){
+clearCheckRunning = (bool)true;
 if(!clearFirstPoint){
 yield return new WaitForSeconds((float)(1.5F));
 if((((!levelobject1[(int)0].activeSelf) && (!levelobject1[(int)1].activeSelf)) && (!levelobject1[(int)2].activeSelf))){
@@ -685,6 +692,7 @@ levelobject3[(int)3].SetActive((bool)true);
 }
 }
 }
+clearCheckRunning = (bool)false;
 }
 
 

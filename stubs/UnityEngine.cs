@@ -262,8 +262,12 @@ public class AnimationClip : Object {
 public class AudioSource : Behaviour {
 	public AudioClip lastPlayed;
 	public static AudioClip lastPlayedAtPoint;
+	public static int playsAtPoint;
 	public void PlayOneShot(AudioClip clip) => lastPlayed = clip;
-	public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => lastPlayedAtPoint = clip;
+	public static void PlayClipAtPoint(AudioClip clip, Vector3 position) {
+		lastPlayedAtPoint = clip;
+		playsAtPoint++;
+	}
 }
 
 public class Animation : Behaviour {
@@ -341,7 +345,7 @@ public static class Input {
 }
 
 public static class Time {
-	public static float deltaTime;
+	public static float deltaTime, unscaledDeltaTime;
 	public static float timeScale = 1;
 }
 
@@ -439,6 +443,7 @@ public static class Engine {
 
 	// Awake for all, Start once, Update, the coroutines in scaled time, one OnGUI pass, then destroys.
 	public static void Frame(float seconds) {
+		Time.unscaledDeltaTime = seconds;
 		Time.deltaTime = seconds * Time.timeScale;
 		clock += Time.deltaTime;
 		List<MonoBehaviour> live = new List<MonoBehaviour>();

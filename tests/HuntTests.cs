@@ -47,10 +47,9 @@ public class HuntTests {
 			hunt.Command("press fire");
 	}
 
-	// Next, then a wait for the first stage's last clearCheck calls to end.
 	static void ClearFirstStage(Hunt hunt) {
 		Kill(hunt, "deer1", "deer2", "deer3");
-		Play(hunt, "wait 1.5", "press next", "wait 1.6");
+		Play(hunt, "wait 1.5", "press next");
 	}
 
 	static GameObject Field(Hunt hunt, string name) => (GameObject)hunt.Get(name);
@@ -157,11 +156,18 @@ public class HuntTests {
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Field(hunt, "bonusBullets").activeSelf);
 		Assert.All(Deer(hunt, 2), deer => Assert.True(deer.activeSelf));
+		Vector3 forward = hunt.mainCamera.transform.forward;
 		Play(hunt, "press next", "wait 0.05");
 		Assert.True(hunt.Shows("label 00 : 50"));
 		Assert.Equal(new Vector3(3.54571f, 0.4420137f, -14.80656f), hunt.mainCamera.transform.position);
+		// A turn of rotSpeed (1) times the frame's 1/60 s toward targetCube, though the panel froze time.
+		Assert.Equal(1f / 60, Math.Acos(Vector3.Dot(forward, hunt.mainCamera.transform.forward)), 3);
 		Assert.Equal("firstmove", hunt.controller.animation.lastPlayed);
 		Assert.Equal(level == 1 ? 1 : 0, Said("ad: display ad loaded"));
+		// The first stage's check ran once: a stage-2 deer felled now stays down.
+		Kill(hunt, "deer4");
+		Play(hunt, "wait 1.6");
+		Assert.False(Deer(hunt, 2)[0].activeSelf);
 	}
 
 	[Theory, InlineData(1), InlineData(2)]
@@ -185,6 +191,7 @@ public class HuntTests {
 	public void Job7_HuntFailed(int level) {
 		Hunt hunt = Begin(level);
 		Receiver receiver = hunt.mainCamera.AddComponent<Receiver>();
+		AudioSource.playsAtPoint = 0;
 		Play(hunt, "wait 59.5");
 		Assert.True(Field(hunt, "bgMusic").activeSelf);
 		Play(hunt, "wait 1");
@@ -194,6 +201,7 @@ public class HuntTests {
 		Assert.Equal("failSound", AudioSource.lastPlayedAtPoint.name);
 		Assert.True(receiver.gameOvers > 0);
 		Play(hunt, "wait 1");
+		Assert.Equal(1, AudioSource.playsAtPoint);
 		Assert.Equal(level == 1 ? 1 : 0, Said("ad: Heyzap interstitial shown"));
 		if (level == 1) {
 			Play(hunt, "press moreapps");
@@ -256,11 +264,13 @@ public class HuntTests {
 	}
 
 	[Theory, InlineData(1), InlineData(2)]
-	public void EscapeOnACheckpointPanelPausesAndHidesIt(int level) {
+	public void EscapeOnACheckpointPanelPausesAndHidesItUntilResume(int level) {
 		Hunt hunt = Begin(level);
 		Kill(hunt, "deer1", "deer2", "deer3");
 		Play(hunt, "wait 1.5", "key escape");
 		Assert.True(hunt.Shows("button resumeBtn"));
 		Assert.False(hunt.Shows("label HUNT COMPLETE"));
+		Play(hunt, "press resumeBtn", "press next", "wait 0.05");
+		Assert.True(hunt.Shows("label 00 : 50"));
 	}
 }
