@@ -249,10 +249,10 @@ public class shoot : MonoBehaviour {
 				GUI.skin = this.mySkin;
 				if((PlayerPrefs.GetString("MusicOn") == "True") && !(this.bgMusic.gameObject.activeSelf))
 					this.bgMusic.gameObject.SetActive(true);
-				int d = 0;
-				int w = 0;
-				// d and w stay 0 unless the timer label is drawn this call. The end-of-hunt test
-				// below relies on that.
+				int minutesLeft = 0;
+				int secondsLeft = 0;
+				// minutesLeft and secondsLeft stay 0 unless the timer label is drawn this call. The
+				// end-of-hunt test below relies on that.
 				if(!(shoot.Ispause)) {
 					// checkhit is false only while the left mouse button is held inside this rect
 					// on the right edge. That state lets the unselected fire button be drawn.
@@ -282,9 +282,9 @@ public class shoot : MonoBehaviour {
 						if(!((this.myTimer <= 0)) && !(shoot.Ispause)) {
 								// Minutes and whole seconds. For example, 75.4 gives "01 : 15",
 								// and 0.9 already shows "00 : 00", which also ends the hunt.
-								d = ((int)((this.myTimer / 60)));
-								w = ((int)((this.myTimer % 60)));
-								this.textTime = string.Format("{0:00} : {1:00}", d, w);
+								minutesLeft = ((int)((this.myTimer / 60)));
+								secondsLeft = ((int)((this.myTimer % 60)));
+								this.textTime = string.Format("{0:00} : {1:00}", minutesLeft, secondsLeft);
 								GUI.Label(new Rect((this.SW * 0.87f), (this.SH * 0.09f), (this.SW * 0.13f), (this.SH * 0.1f)), this.textTime, this.mySkin.customStyles[2]);
 								if(!((this.myTimer >= 11)) && !(this.playCountDownStatus))
 									this.playCountDownStatus = true;
@@ -329,7 +329,7 @@ public class shoot : MonoBehaviour {
 				// The hunt is lost when the timer reads 00:00. It is also lost when the magazines
 				// are used up outside the pause screen while no checkpoint panel is showing
 				// (showButton false).
-				if(!(shoot.IsGameOver) && (((d == 0)  && (w == 0)) || (((( shoot.bulletsBag == 0) && !(shoot.Ispause )) && !(shoot.showButton)))))
+				if(!(shoot.IsGameOver) && (((minutesLeft == 0)  && (secondsLeft == 0)) || (((( shoot.bulletsBag == 0) && !(shoot.Ispause )) && !(shoot.showButton)))))
 					{
 						print("show button" + shoot.showButton);
 						shoot.Ispause = false;
@@ -480,9 +480,9 @@ public class shoot : MonoBehaviour {
 													// unscaledDeltaTime radians, as this panel froze
 													// time. It is from this frame, so the camera makes
 													// only a partial turn toward targetCube.
-													Vector3 CurrentLocation = targetCube.position - CamNextLocation;
+													Vector3 TargetDirection = targetCube.position - CamNextLocation;
 													float MaxDelta = rotSpeed* Time.unscaledDeltaTime ;
-													Vector3 NewDirection = Vector3.RotateTowards(transform.forward , CurrentLocation ,MaxDelta , 0 );
+													Vector3 NewDirection = Vector3.RotateTowards(transform.forward , TargetDirection ,MaxDelta , 0 );
 													Debug.DrawRay(transform.position , NewDirection , Color.red);
 													transform.rotation = Quaternion.LookRotation(NewDirection);
 													transform.position = CamNextLocation;
@@ -571,12 +571,12 @@ public class shoot : MonoBehaviour {
 									 // comes from MoveTowards in Update.
 									 this.bullet = ((GameObject)(Instantiate(this.bulletPrefab, this.bulletStartPos.transform.position, Quaternion.Euler(0, 270, 0))));
 										// to create the speak at the end of the deer dead position 
-										GameObject spark_ = ((GameObject)(Instantiate(this.sparkPrefab, (this.bulletStartPos.transform.position + new Vector3(0,0,1.102402f)), this.transform.rotation)));
-											Destroy(spark_,2);
+										GameObject spark = ((GameObject)(Instantiate(this.sparkPrefab, (this.bulletStartPos.transform.position + new Vector3(0,0,1.102402f)), this.transform.rotation)));
+											Destroy(spark,2);
 										this.sniperView = false;
 										this.camera.fieldOfView = 60f;
-											Vector3 targetDir = this.target.transform.position;
-											Quaternion rotation = Quaternion.LookRotation((targetDir - this.bulletStartPos.transform.position), Vector3.up);
+											Vector3 targetPosition = this.target.transform.position;
+											Quaternion rotation = Quaternion.LookRotation((targetPosition - this.bulletStartPos.transform.position), Vector3.up);
 											this.bullet.transform.rotation = Quaternion.Slerp(this.bullet.transform.rotation, rotation, (Time.deltaTime * 2f));
 									 shoot.move = true;
 									 // Each hit is worth 10 points, so the score is always 10

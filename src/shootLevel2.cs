@@ -342,7 +342,7 @@ GUI.skin = mySkin;
 if(((PlayerPrefs.GetString("MusicOn")) == ((string)"True")) && (!bgMusic.gameObject.activeSelf)){
 bgMusic.gameObject.SetActive((bool)true);
 }
-int a = default(int), b = default(int);
+int minutesLeft = default(int), secondsLeft = default(int);
 if(!Ispause){
 // Input.mousePosition has its origin at the bottom-left, while GUI rects use the top-left. This
 // rect is therefore tested against screen coordinates measured from the bottom. While the mouse is
@@ -370,14 +370,14 @@ sniperView = (bool)true;
 }
 }
 if(!IsGameOver){
-// a and b keep their default of 0 unless this branch runs. Once myTimer reaches 0 or below, both
-// stay 0, and the check further down ends the game.
+// minutesLeft and secondsLeft keep their default of 0 unless this branch runs. Once myTimer
+// reaches 0 or below, both stay 0, and the check further down ends the game.
 if(((myTimer > ((float)0))) && (!Ispause)){
 // This splits the remaining seconds into minutes and seconds. For example, a start value of 61
 // shows "01 : 01", and 59.7 shows "00 : 59".
-a = (int)(myTimer / ((float)60));
-b = (int)(myTimer % ((float)60));
-textTime = ((string)string.Format("{0:00} : {1:00}", a, b));
+minutesLeft = (int)(myTimer / 60);
+secondsLeft = (int)(myTimer % 60);
+textTime = ((string)string.Format("{0:00} : {1:00}", minutesLeft, secondsLeft));
 GUI.Label(new Rect((float)SW * (float)((float)0.87F), (float)SH * (float)0.09F, (float)SW * (float)(0.13F), (float)SH * (float)((float)0.1F)), textTime, mySkin.customStyles[(int)2]);
 if(((myTimer < 11)) && (!playCountDownStatus)){
 playCountDownStatus = (bool)true;
@@ -421,7 +421,7 @@ fire();
 }
 // The game is lost when the countdown shows 00 : 00, or when no spare magazines remain outside a
 // checkpoint screen. showButton being true marks a checkpoint screen as pending.
-if((!IsGameOver) && ((((a == (int)0) && (b == (int)0))) || (((((bulletsBag == (int)0) && (!Ispause)) && (!showButton)))))){
+if((!IsGameOver) && ((((minutesLeft == 0) && (secondsLeft == 0))) || (((((bulletsBag == (int)0) && (!Ispause)) && (!showButton)))))){
 print(("show button") + (showButton));
 Ispause = (bool)false;
 IsGameOver = (bool)true;
@@ -538,13 +538,13 @@ fireBullet = (bool)true;
 showButton = (bool)false;
 animation.Play("firstmove");
 CamNextLocation = new Vector3((float)3.54571F, (float)0.4420137F, (float)(-14.80656F));
-Vector3 g = targetCube.position - CamNextLocation;
+Vector3 TargetDirection = targetCube.position - CamNextLocation;
 // The turn is limited to rotSpeed * unscaledDeltaTime radians per press (this screen froze time), so
 // the camera only partly turns toward targetCube in this single step.
-float j = rotSpeed * Time.unscaledDeltaTime;
-Vector3 r = Vector3.RotateTowards(transform.forward, g, (float)j, (float)0);
-Debug.DrawRay(transform.position, (Vector3)r, Color.red);
-transform.rotation = Quaternion.LookRotation((Vector3)r);
+float MaxDelta = rotSpeed * Time.unscaledDeltaTime;
+Vector3 NewDirection = Vector3.RotateTowards(transform.forward, TargetDirection, MaxDelta, 0);
+Debug.DrawRay(transform.position, NewDirection, Color.red);
+transform.rotation = Quaternion.LookRotation(NewDirection);
 transform.position = CamNextLocation;
 nextCheckPoint = (bool)false;
 }
@@ -627,13 +627,13 @@ step = (float)speed;
 print((string)string.Empty + (((string)"target position = ") + (target.transform.position)));
 cam2.gameObject.SetActive((bool)true);
 // Rendering switches to cam2 by disabling the camera found under the exact name "Main Camera".
-GameObject name = (GameObject)GameObject.Find((string)"Main Camera");
-((Camera)((Camera)name.GetComponent(typeof(Camera)))).enabled = (bool)false;
-print((string)string.Empty + (((string)string.Empty + (name)) + (((((string)" = ") + (((Camera)((Camera)name.GetComponent(typeof(Camera)))).enabled))) + (((string)string.Empty)))));
+GameObject cam = GameObject.Find("Main Camera");
+((Camera)cam.GetComponent(typeof(Camera))).enabled = false;
+print(cam + " = " + ((Camera)cam.GetComponent(typeof(Camera))).enabled);
 bullet = (GameObject)Object.Instantiate(bulletPrefab, bulletStartPos.transform.position, Quaternion.Euler((int)0, (int)50, (int)0));
 print((string)string.Empty + (((string)" bullet pos = ") + (bullet.transform.position)));
-GameObject aa = (GameObject)Object.Instantiate(sparkPrefab, bulletStartPos.transform.position, Quaternion.identity);
-Object.Destroy(aa, (int)2);
+GameObject spark = (GameObject)Object.Instantiate(sparkPrefab, bulletStartPos.transform.position, Quaternion.identity);
+Object.Destroy(spark, 2);
 sniperView = (bool)false;
 camera.fieldOfView = (float)60;
 move = (bool)true;
