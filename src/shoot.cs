@@ -195,8 +195,6 @@ public class shoot : MonoBehaviour {
 	/// because those screens set Time.timeScale to 0, which turns Time.deltaTime into 0.
 	/// </summary>
 	public virtual void Update() {
-	bool a;
-	a = true;
 	this.myTimer -= Time.deltaTime;
 	// The Escape key (the Android back button) only opens the pause screen. Clearing
 	// nextCheckPoint hides any checkpoint result panel that was showing, so the two screens never
@@ -205,7 +203,7 @@ public class shoot : MonoBehaviour {
 		shoot.Ispause = true;
 		shoot.nextCheckPoint = false;
 	}
-	if((shoot.Ispause && (this.bgMusic.gameObject.activeSelf == a)))
+	if((shoot.Ispause && this.bgMusic.gameObject.activeSelf))
 		this.bgMusic.gameObject.SetActive(false);
 	if((PlayerPrefs.GetString("MusicOn") == "False"))
 		this.bgMusic.gameObject.SetActive(false);
@@ -241,8 +239,6 @@ public class shoot : MonoBehaviour {
 	/// score saves are all redone on every call.
 	/// </summary>
 	public virtual void OnGUI() {
-		bool s;
-		s = true;
 				// The objective text is built from the number of objects still tagged "deer".
 				// fire() will not act when that number is 0.
 				this.gos = GameObject.FindGameObjectsWithTag("deer");
@@ -361,7 +357,7 @@ public class shoot : MonoBehaviour {
 				// back to 1 before loading a scene, because the value persists across scene loads.
 				if((shoot.IsGameOver )){
 					shoot.Ispause = false;
-						if(this.bgMusic.gameObject.activeSelf == s)
+						if(this.bgMusic.gameObject.activeSelf)
 							this.bgMusic.gameObject.SetActive(false);
 						// isSound marks the fail sound as played, so it plays once and not on every GUI call.
 						if((PlayerPrefs.GetString("MusicOn")=="True") && !(this.isSound)) {

@@ -290,13 +290,12 @@ CamNextRotation = Quaternion.Euler((float)359, (float)87, (float)(5.33F));
 /// result screens.
 /// </summary>
 public virtual void Update (){
-bool a = (bool)true;
 myTimer -= Time.deltaTime;
 if(Input.GetKeyDown(KeyCode.Escape)){
 Ispause = (bool)true;
 nextCheckPoint = (bool)false;
 }
-if((Ispause) && ((bgMusic.gameObject.activeSelf) == a)){
+if((Ispause) && (bgMusic.gameObject.activeSelf)){
 bgMusic.gameObject.SetActive((bool)false);
 }
 if((PlayerPrefs.GetString("MusicOn")) == ((string)"False")){
@@ -334,7 +333,6 @@ StartCoroutine_Auto(clearCheck());
 /// changes below may repeat within one frame.
 /// </summary>
 public virtual void OnGUI (){
-bool s = (bool)true;
 // The deer count is taken fresh on every GUI pass. The objective text and fire() both depend on
 // it, and fire() does nothing when it is zero.
 gos = GameObject.FindGameObjectsWithTag("deer");
@@ -432,7 +430,7 @@ transform.SendMessage("gameOver", SendMessageOptions.DontRequireReceiver);
 }
 if(IsGameOver){
 Ispause = (bool)false;
-if(((bgMusic.gameObject.activeSelf) == s)){
+if(bgMusic.gameObject.activeSelf){
 bgMusic.gameObject.SetActive((bool)false);
 }
 // isSound marks the fail sound as played, so it plays once and not on every GUI pass.
