@@ -49,7 +49,7 @@ public class shoot : MonoBehaviour {
 
 	public Camera	NormalCamera;
 	public Camera 	cam2;
-	private	GameObject[]	gos;
+	private	GameObject[]	deerLeft;
 	public 	GameObject[]	levelobject1;
 	public 	GameObject[]	levelobject2;
 	public	GameObject[]	levelobject3;
@@ -241,7 +241,7 @@ public class shoot : MonoBehaviour {
 	public virtual void OnGUI() {
 				// The objective text is built from the number of objects still tagged "deer".
 				// fire() will not act when that number is 0.
-				this.gos = GameObject.FindGameObjectsWithTag("deer");
+				this.deerLeft = GameObject.FindGameObjectsWithTag("deer");
 				GUI.skin = this.mySkin;
 				if((PlayerPrefs.GetString("MusicOn") == "True") && !(this.bgMusic.gameObject.activeSelf))
 					this.bgMusic.gameObject.SetActive(true);
@@ -285,7 +285,7 @@ public class shoot : MonoBehaviour {
 								if(!((this.myTimer >= 11)) && !(this.playCountDownStatus))
 									this.playCountDownStatus = true;
 							}
-						GUI.Label(new Rect((this.SW * 0.61f), (this.SH * 0), (this.SW * 0.4f), (this.SH * 0.1f)), (("kill "+this.gos.Length)+" Big Horn Deer with Body Shot"), this.mySkin.customStyles[2]);
+						GUI.Label(new Rect((this.SW * 0.61f), (this.SH * 0), (this.SW * 0.4f), (this.SH * 0.1f)), (("kill "+this.deerLeft.Length)+" Big Horn Deer with Body Shot"), this.mySkin.customStyles[2]);
 							// The score is written to PlayerPrefs on every GUI call. The stored
 							// BestScore is then compared with bestScore and with this stored value.
 							PlayerPrefs.SetInt("Score",((int)this.score));
@@ -368,7 +368,7 @@ public class shoot : MonoBehaviour {
 						GUI.DrawTexture(new Rect((this.SW * 0), (this.SH * 0), this.SW, this.SH), this.deerBg);
 						GUI.DrawTexture(new Rect((this.SW * 0.01f), (this.SH * 0.05f), (this.SW * 0.5f), (this.SH * 0.25f)), this.texBG);
 						GUI.Label(new Rect((this.SW * 0.005f), (this.SH * 0.1f), (this.SW * 0.5f), (this.SH * 0.1f)), "HUNT FAILED", this.mySkin.customStyles[4]);
-						GUI.Label(new Rect((this.SW * 0.09f), (this.SH * 0.2f), (this.SW * 0.1f), (this.SH * 0.1f)), (("kill "+this.gos.Length)+" Big Horn Deer"), this.mySkin.customStyles[1]);
+						GUI.Label(new Rect((this.SW * 0.09f), (this.SH * 0.2f), (this.SW * 0.1f), (this.SH * 0.1f)), (("kill "+this.deerLeft.Length)+" Big Horn Deer"), this.mySkin.customStyles[1]);
 					if((GUI.Button(new Rect((this.SW * 0.78f), (this.SH * 0.83f), (this.SW * 0.24f), (this.SH * 0.12f)), this.replayBtn, this.mySkin.customStyles[1]))) {
 							shoot.Ispause = false;
 							shoot.nextCheckPoint = false;
@@ -536,7 +536,7 @@ public class shoot : MonoBehaviour {
 	/// </summary>
 	public virtual void fire() {
 			if(this.fireBullet && !(shoot.IsGameOver ) && (shoot.totalBullets > 0) && (shoot.bulletsBag > 0)){
-				if((this.gos.Length > 0)) {
+				if((this.deerLeft.Length > 0)) {
 						this.sniperGun.animation.Play("Shoot");
 						if(PlayerPrefs.GetString("MusicOn")=="True")
 							this.audio.PlayOneShot(this.shootSound);

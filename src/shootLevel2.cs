@@ -137,7 +137,7 @@ public Camera NormalCamera;
 
 public Camera cam2;
 
-private GameObject[] gos;
+private GameObject[] deerLeft;
 
 public GameObject[] levelobject1;
 
@@ -335,7 +335,7 @@ StartCoroutine_Auto(clearCheck());
 public virtual void OnGUI (){
 // The deer count is taken fresh on every GUI pass. The objective text and fire() both depend on
 // it, and fire() does nothing when it is zero.
-gos = GameObject.FindGameObjectsWithTag("deer");
+deerLeft = GameObject.FindGameObjectsWithTag("deer");
 GUI.skin = mySkin;
 if(((PlayerPrefs.GetString("MusicOn")) == ((string)"True")) && (!bgMusic.gameObject.activeSelf)){
 bgMusic.gameObject.SetActive((bool)true);
@@ -381,7 +381,7 @@ if(((myTimer < 11)) && (!playCountDownStatus)){
 playCountDownStatus = (bool)true;
 }
 }
-GUI.Label(new Rect((float)SW * (float)0.61F, (float)SH * (float)0, (float)SW * (float)0.4F, (float)SH * (float)((float)0.1F)), (("kill ") + (gos.Length)) + (" Big Horn Deer with Body Shot"), mySkin.customStyles[(int)2]);
+GUI.Label(new Rect(SW * 0.61F, SH * 0, SW * 0.4F, SH * 0.1F), "kill " + deerLeft.Length + " Big Horn Deer with Body Shot", mySkin.customStyles[2]);
 // The score is written to PlayerPrefs and saved on every GUI pass while the game runs.
 PlayerPrefs.SetInt("Score", (int)score);
 PlayerPrefs.Save();
@@ -444,7 +444,7 @@ Time.timeScale = (float)0;
 GUI.DrawTexture(new Rect((float)SW * (float)0, (float)SH * (float)0, (float)SW, (float)SH), deerBg);
 GUI.DrawTexture(new Rect((float)SW * (float)0.27F, (float)SH * (float)0.05F, (float)SW * (float)0.5F, (float)SH * (float)((float)0.25F)), texBG);
 GUI.Label(new Rect((float)SW * (float)0.27F, (float)SH * (float)0.1F, (float)SW * (float)0.5F, (float)SH * (float)((float)0.1F)), "HUNT FAILED", mySkin.customStyles[(int)4]);
-GUI.Label(new Rect((float)SW * (float)((float)0.38F), (float)SH * (float)((float)0.2F), (float)SW * (float)((float)0.1F), (float)SH * (float)((float)0.1F)), (("kill ") + (gos.Length)) + (" Big Horn Deer"), mySkin.customStyles[(int)1]);
+GUI.Label(new Rect(SW * 0.38F, SH * 0.2F, SW * 0.1F, SH * 0.1F), "kill " + deerLeft.Length + " Big Horn Deer", mySkin.customStyles[1]);
 if(GUI.Button(new Rect((float)SW * (float)0.76F, (float)SH * (float)((float)0.83F), (float)SW * (float)0.24F, (float)SH * (float)(0.12F)), replayBtn, mySkin.customStyles[(int)1])){
 Ispause = (bool)false;
 if((PlayerPrefs.GetString("MusicOn")) == ((string)"True")){
@@ -604,7 +604,7 @@ if(((((((clearFirstPoint) && (clearSecondPoint))) && (clearThirdPoint))) && (((!
 /// </summary>
 public virtual void fire (){
 if((((fireBullet) && (!IsGameOver)) && (((totalBullets > (int)0) && ((bulletsBag > (int)0)))))){
-if((gos.Length) > (int)0){
+if(deerLeft.Length > 0){
 sniperGun.animation.Play((string)"Shoot");
 if((PlayerPrefs.GetString("MusicOn")) == ((string)"True")){
 audio.PlayOneShot(shootSound);
