@@ -145,8 +145,8 @@ public class shoot : MonoBehaviour {
 	 shoot.showButton = true;
 	 // Screen size is read once. Every GUI rect below is a fraction of SW and SH, so the layout
 	 // follows the resolution taken at start.
-	 this.SW = (Screen.width + 0f);
-	 this.SH = (Screen.height + 0f);
+	 this.SW = Screen.width;
+	 this.SH = Screen.height;
 	 // Font sizes scale with screen height. For example, at SH = 720 style 0 gets 34, style 1 gets
 	 // 43 and styles 4 and 5 get 72.
 	 this.mySkin.customStyles[0].fontSize = ((int)((this.SH * 0.048f)));
@@ -164,7 +164,7 @@ public class shoot : MonoBehaviour {
 	 shoot.bulletsBag = 3;
 	 shoot.totalBullets = 6;
 	if(PlayerPrefs.GetInt("Score")==0){
-		PlayerPrefs.SetInt("Score",((int)this.score));
+		PlayerPrefs.SetInt("Score",this.score);
 		PlayerPrefs.Save();
 	}	
 	// The "Fire" setting ends up either "False" or "True". Anything else, including a missing key,
@@ -185,7 +185,7 @@ public class shoot : MonoBehaviour {
 		// This is where the camera goes after the first checkpoint. The button handler in OnGUI
 		// overrides it.
 		this.CamNextLocation = new Vector3(5,3.5f,-2f);
-		this.CamNextRotation = Quaternion.Euler(((float)(359)), ((float)(87)), 5.33f);
+		this.CamNextRotation = Quaternion.Euler(359, 87, 5.33f);
 		
 }
 		
@@ -288,15 +288,15 @@ public class shoot : MonoBehaviour {
 						GUI.Label(new Rect((this.SW * 0.61f), (this.SH * 0), (this.SW * 0.4f), (this.SH * 0.1f)), (("kill "+this.deerLeft.Length)+" Big Horn Deer with Body Shot"), this.mySkin.customStyles[2]);
 							// The score is written to PlayerPrefs on every GUI call. The stored
 							// BestScore is then compared with bestScore and with this stored value.
-							PlayerPrefs.SetInt("Score",((int)this.score));
+							PlayerPrefs.SetInt("Score",this.score);
 							PlayerPrefs.Save();
 						if((shoot.bestScore > PlayerPrefs.GetInt("BestScore"))) {
-								PlayerPrefs.SetInt("BestScore",((int)shoot.bestScore));
+								PlayerPrefs.SetInt("BestScore",shoot.bestScore);
 								PlayerPrefs.Save();
 								shoot.bestScore = this.score;
 							}
 							else if((PlayerPrefs.GetInt("BestScore") < PlayerPrefs.GetInt("Score"))) {
-							PlayerPrefs.SetInt("BestScore",((int)this.score));
+							PlayerPrefs.SetInt("BestScore",this.score);
 							PlayerPrefs.Save();
 							shoot.bestScore = this.score;
 						}
@@ -342,7 +342,7 @@ public class shoot : MonoBehaviour {
 					}
 						// This is the pause button. isDeathAds limits the Chartboost interstitial
 						// to the first pause only.
-						if((GUI.Button(new Rect(((float)Screen.width * 0), (Screen.height * 0.1f), (Screen.width * 0.1f), (Screen.height * 0.12f)), "", this.mySkin.customStyles[6]))) {
+						if((GUI.Button(new Rect((Screen.width * 0), (Screen.height * 0.1f), (Screen.width * 0.1f), (Screen.height * 0.12f)), "", this.mySkin.customStyles[6]))) {
 							shoot.Ispause = true;
 							if(isDeathAds){
 							Chartboost.CBBinding.init("YOUR_CHARTBOOST_APP_ID","YOUR_CHARTBOOST_APP_SIGNATURE");    
@@ -408,7 +408,7 @@ public class shoot : MonoBehaviour {
 				if((shoot.Ispause )){
 					Time.timeScale = 0f;
 					AudioListener.volume = 0f;
-					GUI.DrawTexture(new Rect((0f + 0), (0f + 0), (Screen.width + 0f), (Screen.height + 0f)), this.pauseBg);
+					GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.pauseBg);
 					GUI.Label(new Rect((this.SW * 0.7f), (this.SH * 0.23f), (this.SW * 0.1f), (this.SH * 0.2f)), ("Best Score : " + PlayerPrefs.GetInt("BestScore")), this.mySkin.customStyles[1]);
 							if(GUI.Button(new Rect((this.SW * 0.08f), (this.SH * 0.23f), (this.SW * 0.18f), (this.SH * 0.2f)), this.resumeBtn, this.mySkin.customStyles[1]))
 							{
