@@ -322,7 +322,7 @@ status = (bool)true;
 // and none is running. clearCheck waits and re-tests before changing any state, and its flags
 // decide which stage it acts on.
 if((((!levelobject1[(int)0].activeSelf) && (!levelobject1[(int)1].activeSelf)) && (!levelobject1[(int)2].activeSelf)) && (!clearCheckRunning)){
-StartCoroutine_Auto(clearCheck());
+StartCoroutine(clearCheck());
 }
 }
 

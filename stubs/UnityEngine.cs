@@ -241,7 +241,6 @@ public class SphereCollider : Collider {
 public class MonoBehaviour : Behaviour {
 	internal bool awoken, started;
 	public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(routine);
-	public void StartCoroutine_Auto(IEnumerator routine) => Engine.StartCoroutine(routine);
 	public static void print(object message) => Debug.Log(message);
 }
 
