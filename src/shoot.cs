@@ -702,9 +702,6 @@ public class shoot : MonoBehaviour {
 	
 	
 
-	public virtual void Main() {
-	}
-
 
 
 		
