@@ -201,7 +201,7 @@ private bool isSound = (bool)false;
 
 private bool isLevelComplete = (bool)false;
 
-private bool clearCheckRunning = (bool)false;
+private bool clearCheckRunning = false;
 
 private bool fireBullet = (bool)true;
 
@@ -237,7 +237,7 @@ isLevelComplete = (bool)false;
 count = (int)0;
 isRotate = (bool)false;
 Time.timeScale = (float)1F;
-showButton = (bool)true;
+showButton = true;
 SW = (float)Screen.width;
 SH = (float)Screen.height;
 // Font sizes scale with screen height so the text keeps its proportion on any resolution. For
@@ -250,9 +250,9 @@ mySkin.customStyles[(int)4].fontSize = (int)((float)SH * (float)(0.1F));
 mySkin.customStyles[(int)5].fontSize = (int)((float)SH * (float)(0.1F));
 IsGameOver = (bool)false;
 Ispause = (bool)false;
-move = (bool)false;
-status = (bool)true;
-nextCheckPoint = (bool)false;
+move = false;
+status = true;
+nextCheckPoint = false;
 // bulletsBag counts spare magazines and totalBullets counts the rounds in the loaded one. The
 // level therefore starts with 6 rounds loaded plus 3 more magazines of 6. This overrides the field
 // initializer of 4.
@@ -295,7 +295,7 @@ if(Input.GetKeyDown(KeyCode.Escape)){
 Ispause = (bool)true;
 nextCheckPoint = (bool)false;
 }
-if((Ispause) && (bgMusic.gameObject.activeSelf)){
+if(Ispause && bgMusic.gameObject.activeSelf){
 bgMusic.gameObject.SetActive((bool)false);
 }
 if((PlayerPrefs.GetString("MusicOn")) == ((string)"False")){
@@ -310,18 +310,18 @@ bullet.transform.position = Vector3.MoveTowards(bullet.transform.position, targe
 }
 // On arrival the deer that holds the hit "target" falls, the bullet goes, the Main Camera comes back
 // and the next hit can count.
-if((move) && ((bullet.transform.position) == (target.transform.position))){
-((GameObject)target.transform.parent.gameObject).SetActive((bool)false);
+if(move && (bullet.transform.position == target.transform.position)){
+target.transform.parent.gameObject.SetActive(false);
 Object.Destroy(bullet);
-cam2.gameObject.SetActive((bool)false);
-((Camera)NormalCamera).enabled = (bool)true;
-move = (bool)false;
-status = (bool)true;
+cam2.gameObject.SetActive(false);
+NormalCamera.enabled = true;
+move = false;
+status = true;
 }
 // This starts a clearCheck coroutine on every frame that the three first-wave objects are inactive
 // and none is running. clearCheck waits and re-tests before changing any state, and its flags
 // decide which stage it acts on.
-if((((!levelobject1[(int)0].activeSelf) && (!levelobject1[(int)1].activeSelf)) && (!levelobject1[(int)2].activeSelf)) && (!clearCheckRunning)){
+if(!levelobject1[0].activeSelf && !levelobject1[1].activeSelf && !levelobject1[2].activeSelf && !clearCheckRunning){
 StartCoroutine(clearCheck());
 }
 }
@@ -375,7 +375,7 @@ if(((myTimer > ((float)0))) && (!Ispause)){
 // shows "01 : 01", and 59.7 shows "00 : 59".
 minutesLeft = (int)(myTimer / 60);
 secondsLeft = (int)(myTimer % 60);
-textTime = ((string)string.Format("{0:00} : {1:00}", minutesLeft, secondsLeft));
+textTime = string.Format("{0:00} : {1:00}", minutesLeft, secondsLeft);
 GUI.Label(new Rect((float)SW * (float)((float)0.87F), (float)SH * (float)0.09F, (float)SW * (float)(0.13F), (float)SH * (float)((float)0.1F)), textTime, mySkin.customStyles[(int)2]);
 if(((myTimer < 11)) && (!playCountDownStatus)){
 playCountDownStatus = (bool)true;
@@ -385,7 +385,7 @@ GUI.Label(new Rect(SW * 0.61F, SH * 0, SW * 0.4F, SH * 0.1F), "kill " + deerLeft
 // The score is written to PlayerPrefs and saved on every GUI pass while the game runs.
 PlayerPrefs.SetInt("Score", (int)score);
 PlayerPrefs.Save();
-if(((bestScore) > ((int)PlayerPrefs.GetInt("BestScore")))){
+if(bestScore > PlayerPrefs.GetInt("BestScore")){
 PlayerPrefs.SetInt("BestScore", (int)bestScore);
 PlayerPrefs.Save();
 bestScore = (int)score;
@@ -419,7 +419,7 @@ fire();
 }
 // The game is lost when the countdown shows 00 : 00, or when no spare magazines remain outside a
 // checkpoint screen. showButton being true marks a checkpoint screen as pending.
-if((!IsGameOver) && ((((minutesLeft == 0) && (secondsLeft == 0))) || (((((bulletsBag == (int)0) && (!Ispause)) && (!showButton)))))){
+if(!IsGameOver && ((minutesLeft == 0 && secondsLeft == 0) || (bulletsBag == 0 && !Ispause && !showButton))){
 print(("show button") + (showButton));
 Ispause = (bool)false;
 IsGameOver = (bool)true;
@@ -434,9 +434,9 @@ if(bgMusic.gameObject.activeSelf){
 bgMusic.gameObject.SetActive((bool)false);
 }
 // isSound marks the fail sound as played, so it plays once and not on every GUI pass.
-if(((PlayerPrefs.GetString("MusicOn")) == ((string)"True")) && (!isSound)){
+if(PlayerPrefs.GetString("MusicOn") == "True" && !isSound){
 AudioSource.PlayClipAtPoint(failSound, NormalCamera.transform.position);
-isSound = (bool)true;
+isSound = true;
 }
 // Gameplay is frozen while the failed screen shows. Both buttons restore timeScale to 1 because it
 // persists into the next loaded scene.
@@ -479,7 +479,7 @@ GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.
 GUI.Label(new Rect((float)SW * (float)0.7F, (float)SH * (float)((float)0.23F), (float)SW * (float)((float)0.1F), (float)SH * (float)((float)0.2F)), ((string)"Best Score : ") + (PlayerPrefs.GetInt("BestScore")), mySkin.customStyles[(int)1]);
 if(GUI.Button(new Rect((float)SW * (float)0.08F, (float)SH * (float)((float)0.23F), (float)SW * (float)((float)0.18F), (float)SH * (float)((float)0.2F)), resumeBtn, mySkin.customStyles[(int)1])){
 Ispause = (bool)false;
-nextCheckPoint = (bool)((showButton) && (clearFirstPoint));
+nextCheckPoint = (showButton && clearFirstPoint);
 AudioListener.volume = (float)1;
 if((PlayerPrefs.GetString("MusicOn")) == ((string)"True")){
 audio.PlayOneShot(btnclickSound);
@@ -566,7 +566,7 @@ IsGameOver = (bool)false;
 GUI.DrawTexture(new Rect((float)SW * (float)0, (float)SH * (float)0, (float)SW, (float)SH), deerBg);
 GUI.DrawTexture(new Rect((float)SW * (float)0.27F, (float)SH * (float)0.05F, (float)SW * (float)0.5F, (float)SH * (float)((float)0.25F)), texBG);
 GUI.Label(new Rect((float)SW * (float)0.27F, (float)SH * (float)0.1F, (float)SW * (float)0.5F, (float)SH * (float)((float)0.1F)), "HUNT COMPLETE", mySkin.customStyles[(int)5]);
-GUI.Label(new Rect((float)SW * (float)((float)0.37F), (float)SH * (float)((float)0.2F), (float)SW * (float)((float)0.1F), (float)SH * (float)((float)0.1F)), (("killed ") + (count)) + (" Big Horn Deer"), mySkin.customStyles[(int)1]);
+GUI.Label(new Rect(SW * 0.37F, SH * 0.2F, SW * 0.1F, SH * 0.1F), "killed " + count + " Big Horn Deer", mySkin.customStyles[1]);
 GUI.DrawTexture(new Rect((float)SW * (float)0.27F, (float)SH * (float)((float)0.42F), (float)SW * (float)0.5F, (float)SH * (float)((float)0.42F)), texBG);
 GUI.Label(new Rect((float)SW * (float)0.46F, (float)SH * (float)0.45F, (float)SW * (float)((float)0.2F), (float)SH * (float)((float)0.2F)), "RESULT", mySkin.customStyles[(int)1]);
 GUI.Label(new Rect((float)SW * (float)0.3F, (float)SH * (float)((float)0.55F), (float)SW * (float)0.2F, (float)SH * (float)0.2F), "Head Shot", mySkin.customStyles[(int)1]);
@@ -603,48 +603,48 @@ if(((((((clearFirstPoint) && (clearSecondPoint))) && (clearThirdPoint))) && (((!
 /// at least one tagged deer. The click sound plays only when both counts are exhausted.
 /// </summary>
 public virtual void fire (){
-if((((fireBullet) && (!IsGameOver)) && (((totalBullets > (int)0) && ((bulletsBag > (int)0)))))){
+if(fireBullet && !IsGameOver && totalBullets > 0 && bulletsBag > 0){
 if(deerLeft.Length > 0){
-sniperGun.animation.Play((string)"Shoot");
-if((PlayerPrefs.GetString("MusicOn")) == ((string)"True")){
+sniperGun.animation.Play("Shoot");
+if(PlayerPrefs.GetString("MusicOn") == "True"){
 audio.PlayOneShot(shootSound);
 }
 // The round is spent before the raycast, so misses also use ammo.
 bulletCount();
 // The ray comes from this object's position and forward direction, as set in Update, and reaches
 // 100 units.
-if(Physics.Raycast(ray, out hit, (float)100)){
+if(Physics.Raycast(ray, out hit, 100)){
 Debug.DrawLine(ray.origin, hit.point);
 // status is static and is cleared on a hit. Only one bullet flight is started until the bullet
 // arrives in Update and sets it back to true.
-if(((((hit.collider.gameObject.tag) == ((string)"target"))) && (status))){
-status = (bool)false;
-target = (GameObject)hit.collider.gameObject;
-print((string)string.Empty + (((string)"target = ") + (target)));
-step = (float)speed;
-print((string)string.Empty + (((string)"target position = ") + (target.transform.position)));
-cam2.gameObject.SetActive((bool)true);
+if(hit.collider.gameObject.tag == "target" && status){
+status = false;
+target = hit.collider.gameObject;
+print("target = " + target);
+step = speed;
+print("target position = " + target.transform.position);
+cam2.gameObject.SetActive(true);
 // Rendering switches to cam2 by disabling the camera found under the exact name "Main Camera".
 GameObject cam = GameObject.Find("Main Camera");
 ((Camera)cam.GetComponent(typeof(Camera))).enabled = false;
 print(cam + " = " + ((Camera)cam.GetComponent(typeof(Camera))).enabled);
-bullet = (GameObject)Object.Instantiate(bulletPrefab, bulletStartPos.transform.position, Quaternion.Euler((int)0, (int)50, (int)0));
-print((string)string.Empty + (((string)" bullet pos = ") + (bullet.transform.position)));
+bullet = (GameObject)Object.Instantiate(bulletPrefab, bulletStartPos.transform.position, Quaternion.Euler(0, 50, 0));
+print(" bullet pos = " + bullet.transform.position);
 GameObject spark = (GameObject)Object.Instantiate(sparkPrefab, bulletStartPos.transform.position, Quaternion.identity);
 Object.Destroy(spark, 2);
-sniperView = (bool)false;
-camera.fieldOfView = (float)60;
-move = (bool)true;
+sniperView = false;
+camera.fieldOfView = 60;
+move = true;
 // Each hit scores 10 and counts as one body shot. For example, three hits show a score of 30 and a
 // body-shot count of 3.
-score += (int)10;
+score += 10;
 count++;
 }
 }
 }
 }
 else{
-if(((((totalBullets == (int)0) && ((bulletsBag == (int)0)))) && ((PlayerPrefs.GetString("MusicOn")) == ((string)"True")))){
+if(totalBullets == 0 && bulletsBag == 0 && PlayerPrefs.GetString("MusicOn") == "True"){
 audio.PlayOneShot(noBulletSound);
 }
 }
@@ -656,41 +656,41 @@ audio.PlayOneShot(noBulletSound);
 /// two does not re-test after waiting.
 /// </summary>
 public virtual IEnumerator clearCheck (){
-clearCheckRunning = (bool)true;
+clearCheckRunning = true;
 if(!clearFirstPoint){
-yield return new WaitForSeconds((float)(1.5F));
-if((((!levelobject1[(int)0].activeSelf) && (!levelobject1[(int)1].activeSelf)) && (!levelobject1[(int)2].activeSelf))){
-clearFirstPoint = (bool)true;
+yield return new WaitForSeconds(1.5F);
+if(!levelobject1[0].activeSelf && !levelobject1[1].activeSelf && !levelobject1[2].activeSelf){
+clearFirstPoint = true;
 // Clearing wave one enables the bonus bullets object and the four wave-two objects, and raises
 // nextCheckPoint so OnGUI shows the checkpoint screen.
-nextCheckPoint = (bool)true;
-if(((((clearFirstPoint) && (!clearSecondPoint))) && (nextCheckPoint))){
-bonusBullets.SetActive((bool)true);
-levelobject2[(int)0].SetActive((bool)true);
-levelobject2[(int)1].SetActive((bool)true);
-levelobject2[(int)2].SetActive((bool)true);
-levelobject2[(int)3].SetActive((bool)true);
+nextCheckPoint = true;
+if(clearFirstPoint && !clearSecondPoint && nextCheckPoint){
+bonusBullets.SetActive(true);
+levelobject2[0].SetActive(true);
+levelobject2[1].SetActive(true);
+levelobject2[2].SetActive(true);
+levelobject2[3].SetActive(true);
 }
 }
 }
 else{
-if(((((((((clearFirstPoint) && (!clearSecondPoint))) && (!levelobject2[(int)0].activeSelf))) && (!levelobject2[(int)1].activeSelf))) && (((!levelobject2[(int)2].activeSelf) && (!levelobject2[(int)3].activeSelf))))){
-yield return new WaitForSeconds((float)(1.5F));
-clearSecondPoint = (bool)true;
-print((string)string.Empty + (((string)"clearSecondPoint=") + (clearSecondPoint)));
+if(clearFirstPoint && !clearSecondPoint && !levelobject2[0].activeSelf && !levelobject2[1].activeSelf && !levelobject2[2].activeSelf && !levelobject2[3].activeSelf){
+yield return new WaitForSeconds(1.5F);
+clearSecondPoint = true;
+print("clearSecondPoint=" + clearSecondPoint);
 // showButton is set again here so that the next checkpoint screen offers its Next button, and so
 // that an empty bag does not end the game while it shows.
-showButton = (bool)true;
-nextCheckPoint = (bool)true;
-if(((((clearSecondPoint) && (!clearThirdPoint))) && (nextCheckPoint))){
-levelobject3[(int)0].SetActive((bool)true);
-levelobject3[(int)1].SetActive((bool)true);
-levelobject3[(int)2].SetActive((bool)true);
-levelobject3[(int)3].SetActive((bool)true);
+showButton = true;
+nextCheckPoint = true;
+if(clearSecondPoint && !clearThirdPoint && nextCheckPoint){
+levelobject3[0].SetActive(true);
+levelobject3[1].SetActive(true);
+levelobject3[2].SetActive(true);
+levelobject3[3].SetActive(true);
 }
 }
 }
-clearCheckRunning = (bool)false;
+clearCheckRunning = false;
 }
 
 
