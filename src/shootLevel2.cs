@@ -340,7 +340,7 @@ GUI.skin = mySkin;
 if(((PlayerPrefs.GetString("MusicOn")) == ((string)"True")) && (!bgMusic.gameObject.activeSelf)){
 bgMusic.gameObject.SetActive((bool)true);
 }
-int minutesLeft = default(int), secondsLeft = default(int);
+int minutesLeft = 0, secondsLeft = 0;
 if(!Ispause){
 // Input.mousePosition has its origin at the bottom-left, while GUI rects use the top-left. This
 // rect is therefore tested against screen coordinates measured from the bottom. While the mouse is
